@@ -1,0 +1,8 @@
+namespace FruitSlots._SRC.Data
+{
+    public enum EFruitGameStatus
+    {
+        Bet,
+        PlayStart
+    }
+}

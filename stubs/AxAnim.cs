@@ -1,0 +1,11 @@
+// Stand-in for the VFX animation, which no engine draws here: it keeps its last call.
+namespace ZalmeNo.Tools.Anims.VFX
+{
+    public class AxAnim
+    {
+        public bool IsPlaying { get; private set; }
+
+        public void Play() => IsPlaying = true;
+        public void Stop() => IsPlaying = false;
+    }
+}
