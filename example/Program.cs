@@ -25,7 +25,7 @@ typeof(FruitPlayerSectorButtonPlay).GetField("_glowAnim", BindingFlags.Instance 
 var game = new FruitGame();
 timer.OnEnable();
 button.OnEnable();
-model.EventManager.AddAction("OnRoundTimerTimeChanged", () => Console.WriteLine($"timer: \"{timer.Text}\""));
+model.EventManager.AddAction(Constants.OnChanged("RoundTimerTime"), () => Console.WriteLine($"timer: \"{timer.Text}\""));
 
 model.Set("P1PlayButtonAnim", true);
 Console.WriteLine($"glow: {glow.IsPlaying}");
