@@ -1,4 +1,4 @@
-// Stand-in for the VFX animation, which no engine draws here: it keeps its last call.
+// Stand-in for the VFX animation: it keeps its last call.
 namespace ZalmeNo.Tools.Anims.VFX
 {
     public class AxAnim

@@ -70,7 +70,6 @@ namespace ZalmeNo.FSM
             {
                 loops[method] = loops[method].AddSeconds(method.GetCustomAttribute<LoopAttribute>().Interval);
                 method.Invoke(_states[Current], null);
-                // A loop that changed the state ends this frame.
                 if (_loops != loops)
                 {
                     return;

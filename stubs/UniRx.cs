@@ -1,4 +1,4 @@
-// Stand-in for UniRx: all runs on one thread here, so ObserveOnMainThread hands the source on as it is.
+// Stand-in for UniRx: one thread here, so ObserveOnMainThread hands the source on.
 using System;
 
 namespace UniRx

@@ -58,7 +58,7 @@ namespace FruitSlots._SRC.FSM_Fruit
             request.PlaceBet.AddRange(GetPlayerBets().Where(b => b.Places.Sum(p => p.BetCount) <= Model.GetLong($"P{b.PlaceId}BalanceReal") / Model.GetInt("BetCost")));
             foreach (var bet in request.PlaceBet)
             {
-                // Holds balance updates for this seat until the reply clears the lock.
+                // Holds balance updates for this seat until the reply or an error clears the lock.
                 Model.Set($"P{bet.PlaceId}UpdateBalanceLock", true);
                 bet.StateId = returnStateId;
             }
@@ -73,7 +73,16 @@ namespace FruitSlots._SRC.FSM_Fruit
                     Model.Set($"P{bet.PlaceId}UpdateBalanceLock", false);
                     Model.EventManager.Invoke($"OnP{bet.PlaceId}UpdateBalanceHard");
                 }
-            }, err => { Log.Error(err); });
+            }, err =>
+            {
+                Log.Error(err);
+                foreach (var bet in request.PlaceBet)
+                {
+                    Model.Set($"P{bet.PlaceId}UpdateBalanceLock", false);
+                }
+
+                Parent.Change("Ready");
+            });
         }
     }
 }
