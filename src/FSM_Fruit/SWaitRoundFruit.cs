@@ -57,7 +57,7 @@ namespace FruitSlots._SRC.FSM_Fruit
 
             // Only active seats must have bet; with no active seat, All is true on the empty set.
             var isAllActive = Enumerable.Range(1, MaxPlayers)
-                .Where(index => Model.GetBool($"P{index}PlayerActiveStatus")).All((int index) =>
+                .Where(index => Model.GetBool($"P{index}PlayerActiveStatus")).All(index =>
                     playerBets.FirstOrDefault(b => b.PlaceId == index) != null);
 
             if (!isAllActive)
